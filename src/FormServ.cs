@@ -241,7 +241,8 @@ namespace DevServerApp {
             } catch { return; }
             log("ФУ: " + sn, 'S');
 
-            var existing = ConnDevs.FirstOrDefault(de => de.SerNum == sn);
+            ConnectedDev existing = null;
+            Ext.call(this, () => existing = ConnDevs.FirstOrDefault(de => de.SerNum == sn));
             if (existing != null) {
                 log("Второ свързвне за " + sn, 'E');
                 try {
