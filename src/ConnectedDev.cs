@@ -16,7 +16,6 @@ namespace DevServerApp
 		public ConnState CState;
 		Socket cSock;
 		FormServ f;
-		int i;
 
 		public string Cmd { get; set; }
 
@@ -45,9 +44,7 @@ namespace DevServerApp
 					int bon1 = numEJ > DInfo.KlenNum ? 0 : DInfo.BonNumDownloadedTo;
 					List<KlenRec> krl = fp.ReadKlen(bon1 +1, SerNum, fiscNum, numEJ);
 
-					string reply2 = "FINAL " + FileRegistryHelpers.nl;
-					byte[] bytes2 = fp.TextEncoding.GetBytes(reply2);
-					cSock.Send(bytes2.ToArray());
+					cSock.Send(fp.TextEncoding.GetBytes("FINAL " + FileRegistryHelpers.nl));
 
 					// The receipt XML is written before the device info, so a failure while saving
 					// leaves the old position and the receipts are fetched again next time.
