@@ -41,8 +41,8 @@ namespace DevServerApp
 					// A journal number above the stored KlenNum means a new journal, so reading
 					// restarts from receipt 1; otherwise it resumes after the last downloaded
 					// receipt.
-					int bon1 = numEJ > DInfo.KlenNum ? 0 : DInfo.BonNumDownloadedTo;
-					List<KlenRec> krl = fp.ReadKlen(bon1 +1, SerNum, fiscNum, numEJ);
+					int lastBon = numEJ > DInfo.KlenNum ? 0 : DInfo.BonNumDownloadedTo;
+					List<KlenRec> krl = fp.ReadKlen(lastBon +1, SerNum, fiscNum, numEJ);
 
 					cSock.Send(fp.TextEncoding.GetBytes("FINAL " + FileRegistryHelpers.nl));
 
