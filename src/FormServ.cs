@@ -281,7 +281,7 @@ namespace DevServerApp {
         //aux
 
         public string BytesToHex(byte[] ba) {
-            var a = BitConverter.ToString(ba); return a.Replace("-", " ");
+            return BitConverter.ToString(ba).Replace("-", " ");
         }
         public string BytesToText(byte[] ba) {
             return System.Text.Encoding.GetEncoding(1251).GetString(ba);
