@@ -22,13 +22,13 @@ namespace DevServerApp {
 
     public char Mark {get; set;}
 
-    /// <summary>
-    /// Sum, Discount and Extra are decimal, so amounts keep exact base-ten values.
-    /// </summary>
     public DateTime Date {get; set;}
 
     public string RepZNum {get; set;}
 
+    /// <summary>
+    /// Sum, Discount and Extra are decimal, so amounts keep exact base-ten values.
+    /// </summary>
     public decimal Sum {get; set;}
 
     public decimal Discount {get; set;}
